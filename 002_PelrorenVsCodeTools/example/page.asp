@@ -1,0 +1,5 @@
+<ul>
+<% foreach (var item in items) { %>
+  <li class="item"><%= item.Name %></li>
+<% } %>
+</ul>
