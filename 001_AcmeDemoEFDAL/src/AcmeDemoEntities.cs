@@ -9,7 +9,7 @@ namespace Acme.Demo.EFDAL {
     /// metadata=res://*/AcmeDemo.csdl|res://*/AcmeDemo.ssdl|res://*/AcmeDemo.msl;provider=...
     /// </summary>
     public partial class AcmeDemoEntities : ObjectContext {
-        public const string ContainerName = "AcmeDemoEntities";
+        private const string ContainerName = "AcmeDemoEntities";
 
         private ObjectSet<Employee> _employee;
         private ObjectSet<EmployeeType> _employeeType;
