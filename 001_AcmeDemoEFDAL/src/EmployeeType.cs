@@ -545,11 +545,11 @@ using System.Runtime.Serialization;
                 // the first read of this property loads the employees from the store and later
                 // reads return that collection without another query.
                 var tempCollection = ((IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<Employee>("Acme.Demo.EFDAL.FK__Employee_EmployeeType", "EmployeeList");
-                // The flag is per instance and is set before Load runs, so if Load throws, later
-                // reads skip loading and return the collection as it stands.
-                if ((_EmployeeLoad == false)) {
-                    _EmployeeLoad=true;
+                // The flag is per instance and is set once Load has run. A new or detached entity
+                // has nothing to load yet, so it loads on the first read once it is tracked.
+                if ((_EmployeeLoad == false) && (this.EntityState == EntityState.Unchanged || this.EntityState == EntityState.Modified)) {
                     tempCollection.Load();
+                    _EmployeeLoad=true;
                 }
                 return tempCollection;
             }
@@ -561,7 +561,7 @@ using System.Runtime.Serialization;
             }
         }
         /// <summary>
-        /// This flag records whether EmployeeList has already tried its one load for this instance.
+        /// This flag records whether EmployeeList has already loaded for this instance.
         /// </summary>
         protected bool _EmployeeLoad = false;
         #endregion

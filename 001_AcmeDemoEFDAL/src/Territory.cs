@@ -1,5 +1,6 @@
 namespace Acme.Demo.EFDAL {
     using System;
+    using System.Data;
     using System.Data.Objects.DataClasses;
     using System.Data.Objects;
     using System.Xml.Serialization;
@@ -703,12 +704,11 @@ namespace Acme.Demo.EFDAL {
                 // callers always see the tracked collection for this entity, not a copy held in a
                 // field.
                 EntityCollection<Employee> result = ((IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<Employee>("Acme.Demo.EFDAL.EmployeeTerritory", "EmployeeList");
-                // Lazy load runs at most once per instance. The flag is set before Load is called,
-                // so if Load throws, later reads skip loading and return whatever the collection
-                // already holds.
-                if ((this._EmployeeLoad != true)) {
-                    this._EmployeeLoad = true;
+                // Lazy load runs at most once per instance. The flag is set once Load has run, and
+                // a new or detached entity loads on the first read once it is tracked.
+                if ((this._EmployeeLoad != true) && (this.EntityState == EntityState.Unchanged || this.EntityState == EntityState.Modified)) {
                     result.Load();
+                    this._EmployeeLoad = true;
                 }
                 return result;
             }
@@ -727,11 +727,11 @@ namespace Acme.Demo.EFDAL {
         public virtual Region Region {
             get {
                 EntityReference<Region> result = this.RegionReference;
-                // Same once-only lazy load as EmployeeList, and the flag is again set before Load.
-                // If no related row exists, Value is null and the getter returns null.
-                if ((this._RegionLoad != true)) {
-                    this._RegionLoad = true;
+                // Same once-only lazy load as EmployeeList, and the flag is again set once Load has
+                // run. If no related row exists, Value is null and the getter returns null.
+                if ((this._RegionLoad != true) && (this.EntityState == EntityState.Unchanged || this.EntityState == EntityState.Modified)) {
                     result.Load();
+                    this._RegionLoad = true;
                 }
                 return result.Value;
             }
@@ -884,7 +884,8 @@ namespace Acme.Demo.EFDAL {
         }
         /// <summary>
         /// Per-instance flags for the once-only lazy loads of EmployeeList and Region. Both start
-        /// false, so the first read of either navigation property triggers a load.
+        /// false, so the first read of either navigation property while the entity is tracked
+        /// triggers a load.
         /// </summary>
         protected bool _EmployeeLoad = false;
         protected bool _RegionLoad = false;

@@ -39,26 +39,28 @@ namespace Pelroren.VsCodeTools
             {
                 log.LogAlways("Start VSCodeToolsPackage");
 
-                NewModelForm f = new NewModelForm();
-                DialogResult dr = f.ShowDialog();
-                if (dr == DialogResult.OK)
+                using (NewModelForm f = new NewModelForm())
                 {
-                    // Plain concatenation with no separator added, so element 3 must already end
-                    // with one. For example, "Models\" + "a.wsgen" gives "Models\a.wsgen".
-                    string fileName = (string)ContextParams[3] + (string)ContextParams[4];
-                    // The file is saved before the project item is added. If saving throws,
-                    // nothing is added and the result is failure.
-                    GeneratorHelper.SaveModelFile(f.GeneratorProject, fileName);
-                    // The wizard is created on its own through COM, so it passes its own
-                    // Application to the helper instead of relying on the package having done so.
-                    EnvDTEHelper.Instance.SetDTE((EnvDTE._DTE)Application);
-                    FileStateInfo info;
-                    EnvDTEHelper.Instance.AddProjectItem(fileName, out info);
-                    retval = EnvDTE.wizardResult.wizardResultSuccess;
-                }
-                else
-                {
-                    retval = EnvDTE.wizardResult.wizardResultCancel;
+                    DialogResult dr = f.ShowDialog();
+                    if (dr == DialogResult.OK)
+                    {
+                        // Plain concatenation with no separator added, so element 3 must already end
+                        // with one. For example, "Models\" + "a.wsgen" gives "Models\a.wsgen".
+                        string fileName = (string)ContextParams[3] + (string)ContextParams[4];
+                        // The file is saved before the project item is added. If saving throws,
+                        // nothing is added and the result is failure.
+                        GeneratorHelper.SaveModelFile(f.GeneratorProject, fileName);
+                        // The wizard is created on its own through COM, so it passes its own
+                        // Application to the helper instead of relying on the package having done so.
+                        EnvDTEHelper.Instance.SetDTE((EnvDTE._DTE)Application);
+                        FileStateInfo info;
+                        EnvDTEHelper.Instance.AddProjectItem(fileName, out info);
+                        retval = EnvDTE.wizardResult.wizardResultSuccess;
+                    }
+                    else
+                    {
+                        retval = EnvDTE.wizardResult.wizardResultCancel;
+                    }
                 }
             }
             catch (Exception ex)

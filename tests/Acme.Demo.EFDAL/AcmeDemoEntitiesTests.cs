@@ -76,6 +76,31 @@ namespace BackEnd.Tests.EFDAL
         }
 
         [Fact]
+        public void NavigationPropertiesOfNewOrDetachedEntitiesLoadOnceTracked()
+        {
+            using (var context = new AcmeDemoEntities(connection))
+            {
+                var type = new EmployeeType { Name = "Driver" };
+                context.EmployeeType.AddObject(type);
+                type.EmployeeList.Add(new Employee(12));
+                var added = new Territory("T2") { Name = "South" };
+                context.Territory.AddObject(added);
+                Assert.Null(added.Region);
+                added.Region = context.Region.Single(r => r.RegionId == 2);
+                context.SaveChanges();
+                Assert.Equal(new[] { 12 }, type.EmployeeList.Select(e => e.EmployeeId));
+
+                var territory = context.Territory.Single(t => t.TerritoryId == "T1");
+                context.Detach(territory);
+                Assert.Empty(territory.EmployeeList);
+                Assert.Null(territory.Region);
+                context.Territory.Attach(territory);
+                Assert.Equal(new[] { 10, 11 }, territory.EmployeeList.Select(e => e.EmployeeId).OrderBy(id => id));
+                Assert.Equal(1, territory.Region.RegionId);
+            }
+        }
+
+        [Fact]
         public void AssigningAnotherRegionStoresItsRegionId()
         {
             using (var context = new AcmeDemoEntities(connection))
