@@ -37,7 +37,7 @@ namespace Pelroren.VsCodeTools
     [ProvideLoadKey("Standard", "1.0", "VSCodeTools", "Pelroren", 104)]
     [DefaultRegistryRoot("Software\\Microsoft\\VisualStudio\\9.0Exp")]
     [ProvideEditorExtension(typeof(EditorFactory), ".wsgen", 50, ProjectGuid = "{2150E333-8FDC-42A3-9474-1A3956D46DE8}", TemplateDir = @"..\..\Templates", NameResourceID = 105, DefaultName = "VsCodeTools")]
-    [ProvideKeyBindingTable("b25a3b08-df2f-44cf-965b-f71f1254c46b", 102)]
+    [ProvideKeyBindingTable(GuidList.guidVsCodeToolsEditorFactoryString, 102)]
     public sealed class VsCodeToolsPackage : Package
     {
         public VsCodeToolsPackage()
@@ -84,7 +84,7 @@ namespace Pelroren.VsCodeTools
             // MenuItemCallback reads the DTE only through EnvDTEHelper, so it has to be stored
             // here before any command runs.
             EnvDTE.DTE dte = (EnvDTE.DTE)GetService(typeof(EnvDTE.DTE));
-            EnvDTEHelper.Instance.SetDTE((EnvDTE._DTE)dte);
+            EnvDTEHelper.Instance.SetDTE(dte);
         }
 
         /////////////////////////////////////////////////////////////////////////////
